@@ -1,0 +1,57 @@
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Colors;
+
+namespace DalviVik
+{
+    /// <summary>
+    /// Extension methods on Database; each call opens and commits its own transaction, so callers
+    /// must not need the result inside an outer transaction.
+    /// </summary>
+    public static class AutoCadMethod
+    {
+        /// <summary>
+        /// Inserts a reference to the named block definition at position into the current space
+        /// (model or paper), without attributes.
+        /// </summary>
+        public static Entity AddBlock(this Database db, string BlockName, Point3d position)
+        {
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                // The block table is opened read-only because it is only looked up here and never
+                // changed.
+                BlockTable bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead, false);
+                if (!bt.Has(BlockName))
+                {
+                    ObjectId idBlk = ObjectId.Null;
+                    BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
+                    BlockReference br = new BlockReference(position, bt[BlockName]);
+                    Scale3d s = new Scale3d(1, 1, 1);
+                    br.ScaleFactors = s;
+                    // Opened for write because AppendEntity changes the current space record.
+                    BlockTableRecord CurrentSpaceBlockRecord = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
+                    CurrentSpaceBlockRecord.AppendEntity(br);
+                    // Registers the new reference with the transaction so it is written on commit
+                    // and disposed with the transaction otherwise.
+                    tr.AddNewlyCreatedDBObject(br, true);
+                    Scale3d ss = new Scale3d(1, 1, 1);
+                    br.ScaleFactors = ss;
+                    tr.Commit();
+                }
+                else
+                {
+                    ObjectId idBlk = bt[BlockName];
+                    BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
+                    BlockReference br = new BlockReference(position, bt[BlockName]);
+                    BlockTableRecord CurrentSpaceBlockRecord = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
+                    CurrentSpaceBlockRecord.AppendEntity(br);
+                    tr.AddNewlyCreatedDBObject(br, true);
+                    // Without this commit, the using block disposes the transaction, which aborts
+                    // it and drops the inserted reference.
+                    tr.Commit();
+                }
+                return null;
+            }
+        }
+    }
+}
