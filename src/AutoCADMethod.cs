@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Colors;
 
 namespace DalviVik
 {
@@ -51,6 +50,20 @@ namespace DalviVik
                     tr.Commit();
                 }
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Appends the entity to the current space (model or paper).
+        /// </summary>
+        public static void AddEntity(this Database db, Entity entity)
+        {
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+            {
+                BlockTableRecord CurrentSpaceBlockRecord = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
+                CurrentSpaceBlockRecord.AppendEntity(entity);
+                tr.AddNewlyCreatedDBObject(entity, true);
+                tr.Commit();
             }
         }
     }

@@ -31,7 +31,7 @@ namespace DalviVik
         /// </summary>
         public class TALSALIADrawdingNoMes : INotifyPropertyChanged
         {
-            public bool bChecked;
+            public bool bChecked = true;
 
             public string strNo { set; get; }
             public string strFamilyName { set; get; }
@@ -39,7 +39,7 @@ namespace DalviVik
             public int nCount { set; get; }
 
             /// <summary>
-            /// testDraw draws only entries whose IsSelected is true. A new entry starts as false.
+            /// testDraw draws only entries whose IsSelected is true. A new entry starts as true.
             /// </summary>
             public bool IsSelected
             {
@@ -297,6 +297,21 @@ namespace DalviVik
 
             }
 
+        }
+
+        /// <summary>
+        /// Draws one entry at ptInsert, as testDraw does, on the layer layerId unless it is Null.
+        /// The layer is the database's current layer while the entry is drawn, and is set back
+        /// after.
+        /// </summary>
+        public void addComponent2Block(ObjectId layerId, ref Point3d ptInsert, TALSALIADrawdingNoMes drawingMes)
+        {
+            Database db = CmdUtility.GetSpecDocument().Database;
+            ObjectId oldLayerId = db.Clayer;
+            if (!layerId.IsNull)
+                db.Clayer = layerId;
+            drawByJson(drawingMes.objData, ptInsert, new GeneralSettings(), "");
+            db.Clayer = oldLayerId;
         }
 
         /// <summary>

@@ -64,6 +64,8 @@ namespace DalviVik
         public PCComponentForm2()
         {
             InitializeComponent();
+            m_aryDrawingDataActive = m_aryDrawingDataAll;
+            this.dg_myDatagrid.ItemsSource = m_aryDrawingDataActive;
         }
         #endregion
 
@@ -79,7 +81,7 @@ namespace DalviVik
             {
                 CDrawingMgr.TALSALIADrawdingNoMes tmpObj = m_aryDrawingDataActive[i];
 
-                tmpObj.bIsCreate = (bool)this.getcheckByIndex(i, 0).IsChecked;
+                tmpObj.IsSelected = (bool)this.getcheckByIndex(i, 0).IsChecked;
                 m_aryDrawingDataActive[i] = tmpObj;
             }
         }
@@ -146,12 +148,12 @@ namespace DalviVik
             //选中的图纸
             for (int i = 0; i < m_aryDrawingDataActive.Count(); i++)
             {
-                if (m_aryDrawingDataActive[i].bIsCreate)
+                if (m_aryDrawingDataActive[i].IsSelected)
                 {
                     // The layer is looked up by the part's name. If no layer has that name,
                     // GetLayerId returns ObjectId.Null.
                     this.drawingMgr.addComponent2Block(
-                        this.GetLayerId(m_aryDrawingDataActive[i].strName), ref ptInsert,
+                        this.GetLayerId(m_aryDrawingDataActive[i].strNo), ref ptInsert,
                         m_aryDrawingDataActive[i]);
                     // Parts step diagonally, 1000 right and 800 down. From (0,0), untouched by the
                     // call, they go at (0,0), (1000,-800), (2000,-1600).
@@ -194,7 +196,7 @@ namespace DalviVik
         private void checkBoxHeaderClick(object sender, RoutedEventArgs e)
         {
             // Each header click sets every row box to the header state, then copies the grid state
-            // into the active list so bIsCreate follows it.
+            // into the active list so IsSelected follows it.
             int nRowCnt = this.dg_myDatagrid.Items.Count;
             bool bIsChecked = (bool)((CheckBox)e.Source).IsChecked;
 
@@ -216,6 +218,21 @@ namespace DalviVik
         /// <param name="e"></param>
         private void checkBoxCellClick(object sender, RoutedEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// 根据行、列索引获取行中的check控件
+        /// </summary>
+        private CheckBox getcheckByIndex(int nRowIndex, int nColumnIndex)
+        {
+            DataGridRow objRow = (DataGridRow)dg_myDatagrid.ItemContainerGenerator.ContainerFromIndex(nRowIndex);
+            if (objRow == null)
+            {
+                dg_myDatagrid.ScrollIntoView(dg_myDatagrid.Items[nRowIndex]);
+                dg_myDatagrid.UpdateLayout();
+                objRow = (DataGridRow)dg_myDatagrid.ItemContainerGenerator.ContainerFromIndex(nRowIndex);
+            }
+            return getcheckByIndexAndName(objRow, nColumnIndex, "chk");
         }
 
         /// <summary>

@@ -24,16 +24,33 @@ namespace DalviVik
 
         bool m_bHeaderChecked = true;
         /// <summary>
-        /// This is the shared list itself, not a copy, so ticking rows here also changes bIsCreate
+        /// This is the shared list itself, not a copy, so ticking rows here also changes IsSelected
         /// in the shared component data.
         /// </summary>
-        List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingData = AppMain.g_CComponentData.m_aryDrawingMes;
+        List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingData = BIMWindow.g_CComponentData.m_aryDrawingMes;
         
 
 
         public FormPCComponentMsg()
         {
             InitializeComponent();
+            this.DGComponentMes.ItemsSource = m_aryDrawingData;
+        }
+
+        /// <summary>
+        /// The row's check box in the column.
+        /// </summary>
+        private CheckBox getcheckByIndex(int nRowIndex, int nColumnIndex)
+        {
+            DataGridRow objRow = (DataGridRow)this.DGComponentMes.ItemContainerGenerator.ContainerFromIndex(nRowIndex);
+            if (objRow == null)
+            {
+                this.DGComponentMes.ScrollIntoView(this.DGComponentMes.Items[nRowIndex]);
+                this.DGComponentMes.UpdateLayout();
+                objRow = (DataGridRow)this.DGComponentMes.ItemContainerGenerator.ContainerFromIndex(nRowIndex);
+            }
+            DataGridTemplateColumn objColumn = (DataGridTemplateColumn)this.DGComponentMes.Columns[nColumnIndex];
+            return (CheckBox)objColumn.CellTemplate.FindName("chk", objColumn.GetCellContent(objRow));
         }
 
         /// <summary>
@@ -47,7 +64,7 @@ namespace DalviVik
 
             for (int i = 0; i < nRowCnt; i++)
             {
-                this.m_aryDrawingData[i].bIsCreate = bIsChecked;
+                this.m_aryDrawingData[i].IsSelected = bIsChecked;
                 this.getcheckByIndex(i, 0).IsChecked = bIsChecked;
             }
 
@@ -85,10 +102,10 @@ namespace DalviVik
 
             for (int i = 0; i < m_aryDrawingData.Count(); i++)
             {
-                if (m_aryDrawingData[i].bIsCreate)
+                if (m_aryDrawingData[i].IsSelected)
                 {
                     bSuccess = true;
-                    this.drawingMgr.addComponent2Block(ref ptInsert, m_aryDrawingData[i]);
+                    this.drawingMgr.addComponent2Block(ObjectId.Null, ref ptInsert, m_aryDrawingData[i]);
                     // Each drawn part moves the next one 1500 units right of the point that
                     // addComponent2Block left in ptInsert. From (0,0), untouched by the call,
                     // parts go at X = 0, 1500, 3000.
@@ -136,10 +153,10 @@ namespace DalviVik
 
             for (int i = 0; i < m_aryDrawingData.Count(); i++)
             {
-                if (m_aryDrawingData[i].bIsCreate)
+                if (m_aryDrawingData[i].IsSelected)
                 {
                     bSuccess = true;
-                    this.drawingMgr.addComponent2Block(ref ptInsert, m_aryDrawingData[i]);
+                    this.drawingMgr.addComponent2Block(ObjectId.Null, ref ptInsert, m_aryDrawingData[i]);
                     ptInsert = new Point3d(ptInsert.X + 1500, ptInsert.Y, ptInsert.Z);
                 }
             } 

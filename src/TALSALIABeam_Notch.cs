@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using Acad = Autodesk.AutoCAD.ApplicationServices.Application;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using Newtonsoft.Json.Linq;
 
 namespace DalviVik
 {
@@ -72,5 +73,27 @@ namespace DalviVik
         /// </summary>
         string m_strVolume = "";//体积
         #endregion
+
+        public bool getBeamNotchData(JObject objData)
+        {
+            Seam_Notch data = CDrawingMgr.DeserializeJsonToObject<Seam_Notch>(objData.ToString());
+            readCountData(objData, out m_strPCNo, out m_aryPCcountData, out m_strWeight, out m_intTotalCount, out m_strVolume);
+            return parseSize(data.BeamLength, out BeamLength)
+                && parseSize(data.BeamHeight, out BeamHeight)
+                && parseSize(data.BeamWidth, out BeamWidth)
+                && parseSize(data.NotchDepth, out NotchDepth)
+                && parseSize(data.NotchThick, out NotchThick);
+        }
+
+        /// <summary>
+        /// The front with the notch cut from its top at the right end, and beside it the section.
+        /// </summary>
+        public void draw(Point3d ptInsert, GeneralSettings generalSettings, string strDrawingNoFront)
+        {
+            addRectangle(ptInsert, 0, 0, BeamLength, BeamHeight);
+            addRectangle(ptInsert, BeamLength - NotchDepth, BeamHeight - NotchThick, NotchDepth, NotchThick);
+            addRectangle(ptInsert, BeamLength + c_dViewGap, 0, BeamWidth, BeamHeight);
+            drawTitle(ptInsert, generalSettings, strDrawingNoFront + m_strPCNo, m_intTotalCount, m_strVolume, m_strWeight);
+        }
     }
 }

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Web.Script.Serialization;
 
-using ATConvert = Autodesk.AutoCAD.DatabaseServices.Converter;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
+using Newtonsoft.Json.Linq;
 using System.Web;
 using Acad = Autodesk.AutoCAD.ApplicationServices.Application;
 
@@ -71,6 +71,25 @@ namespace DalviVik
         public double BoardWidth;//板宽
         public double BoardThick;//板厚
         #endregion
+
+        public bool getShareWallNoOutsideNoHoleData(JObject objData)
+        {
+            ShearWall_NoOutsideNoHole data = CDrawingMgr.DeserializeJsonToObject<ShearWall_NoOutsideNoHole>(objData.ToString());
+            readCountData(objData, out m_strPCNo, out m_aryPCcountData, out m_strWeight, out m_intTotalCount, out m_strVolume);
+            return parseSize(data.BoardHeight, out BoardHeight)
+                && parseSize(data.BoardWidth, out BoardWidth)
+                && parseSize(data.BoardThick, out BoardThick);
+        }
+
+        /// <summary>
+        /// The front, and beside it the section.
+        /// </summary>
+        public void draw(Point3d ptInsert, GeneralSettings generalSettings, string strDrawingNoFront)
+        {
+            addRectangle(ptInsert, 0, 0, BoardWidth, BoardHeight);
+            addRectangle(ptInsert, BoardWidth + c_dViewGap, 0, BoardWidth, BoardThick);
+            drawTitle(ptInsert, generalSettings, strDrawingNoFront + m_strPCNo, m_intTotalCount, m_strVolume, m_strWeight);
+        }
     }
 
 }

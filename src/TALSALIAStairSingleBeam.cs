@@ -1,9 +1,8 @@
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.Colors;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
-using TorviroCommon;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Web.Script.Serialization;
 
@@ -162,5 +161,30 @@ namespace DalviVik
 
         //各PCの材料情報
         private List<CountData> aryPCcountData;
+
+        public bool getStairSingleBeamData(JObject objData)
+        {
+            readCountData(objData, out strPCNo, out aryPCcountData, out strWeight, out intTotalCount, out _);
+            return parseSize((string)objData["TB_Amount"], out TB_Amount)
+                && parseSize((string)objData["TB_Depth"], out TB_Depth)
+                && parseSize((string)objData["TB_High"], out TB_High)
+                && parseSize((string)objData["B_T"], out B_T);
+        }
+
+        /// <summary>
+        /// The side view: the steps up from ptInsert, closed by the soffit, B_T below the line from
+        /// the first riser's foot to the last tread's end.
+        /// </summary>
+        public void draw(Point3d ptInsert, GeneralSettings generalSettings, string strDrawingNoFront)
+        {
+            int nAmount = (int)TB_Amount;
+            List<double> aryXY = new List<double> { 0, 0 };
+            for (int i = 1; i <= nAmount; i++)
+                aryXY.AddRange(new[] { (i - 1) * TB_Depth, i * TB_High, i * TB_Depth, i * TB_High });
+            aryXY.AddRange(new[] { nAmount * TB_Depth, nAmount * TB_High - B_T, 0, -B_T });
+            addClosedPolyline(ptInsert, aryXY.ToArray());
+            drawTitle(new Point3d(ptInsert.X, ptInsert.Y - B_T, ptInsert.Z), generalSettings,
+                strDrawingNoFront + strPCNo, intTotalCount, "", strWeight);
+        }
     }
 }

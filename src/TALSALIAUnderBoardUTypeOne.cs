@@ -1,7 +1,7 @@
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.DatabaseServices;
-using TorviroCommon;
 using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
 
 namespace DalviVik
 {
@@ -111,5 +111,41 @@ namespace DalviVik
         /// Null until assigned, like every reference field here.
         /// </summary>
         private TALSALIAUnderBoardUTypeTwo talsaLiaUnderBoardUTypeTwo;
+
+        /// <summary>
+        /// The ends that carry a side board: the left one here, both in type two, none in type none.
+        /// </summary>
+        protected bool m_bLeftSideBoard = true;
+        protected bool m_bRightSideBoard = false;
+
+        public bool getUnderBoardUTypeData(JObject objData)
+        {
+            BayUnderBoardData_U data = CDrawingMgr.DeserializeJsonToObject<BayUnderBoardData_U>(objData.ToString());
+            readCountData(objData, out m_strPCNo, out m_aryPCcountData, out m_strWeight, out m_intTotalCount, out m_strVolume);
+            return parseSize(data.HoriBoardWidth, out horiBoardWidth)
+                && parseSize(data.HoriBoardThick, out horiBoardThick)
+                && (!m_bLeftSideBoard && !m_bRightSideBoard
+                    || parseSize(data.SideBoardWidth, out sideBoardWidth) && parseSize(data.SideBoardThick, out sideBoardThick));
+        }
+
+        /// <summary>
+        /// The plan: the horizontal board, with a side board standing SideBoardWidth deep at each
+        /// end that carries one.
+        /// </summary>
+        public void draw(Point3d ptInsert, GeneralSettings generalSettings, string strDrawingNoFront)
+        {
+            List<double> aryXY = new List<double> { 0, 0, horiBoardWidth, 0 };
+            if (m_bRightSideBoard)
+                aryXY.AddRange(new[] { horiBoardWidth, sideBoardWidth, horiBoardWidth - sideBoardThick, sideBoardWidth,
+                    horiBoardWidth - sideBoardThick, horiBoardThick });
+            else
+                aryXY.AddRange(new[] { horiBoardWidth, horiBoardThick });
+            if (m_bLeftSideBoard)
+                aryXY.AddRange(new[] { sideBoardThick, horiBoardThick, sideBoardThick, sideBoardWidth, 0, sideBoardWidth });
+            else
+                aryXY.AddRange(new[] { 0, horiBoardThick });
+            addClosedPolyline(ptInsert, aryXY.ToArray());
+            drawTitle(ptInsert, generalSettings, strDrawingNoFront + m_strPCNo, m_intTotalCount, m_strVolume, m_strWeight);
+        }
     }
 }
