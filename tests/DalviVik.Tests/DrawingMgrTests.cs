@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -110,6 +111,23 @@ namespace DalviVik.Tests
             Assert.All(onLayer, e => Assert.Equal(layerId, e.LayerId));
             Assert.All(TestDrawing.Entities(db).Skip(onLayer.Count), e => Assert.Equal(layer0, e.LayerId));
             Assert.Equal(layer0, db.Clayer);
+        }
+
+        [Fact]
+        public void the_notes_are_merged_into_all_and_written_beside_the_drawing()
+        {
+            Document doc = TestDrawing.Open();
+            writeCache("[]");
+            CComponentData data;
+            using (new WebApi("[]"))
+                data = new CComponentData();
+            data.dtBimDrawingNotes.Columns.Add("Note");
+            data.dtBimDrawingNotes.Rows.Add("note of S1");
+
+            data.saveImageByAllDrawingDataGridAndNotes(data.dtBimDrawingNotesAll, data.dtBimDrawingNotes);
+
+            Assert.Equal("note of S1", Assert.Single(data.dtBimDrawingNotesAll.Rows.Cast<DataRow>())["Note"]);
+            Assert.Contains("note of S1", File.ReadAllText(Path.ChangeExtension(doc.Name, ".notes.xml")));
         }
 
         [Fact]
