@@ -109,10 +109,12 @@ namespace DalviVik
             //插入点
             Document doc = Application.DocumentManager.MdiActiveDocument;
             PromptPointOptions InsertPointOption = new PromptPointOptions("\n选择插入点：");
+            // The window is hidden while the point is picked, so the drawing is in view.
+            this.Hide();
             PromptPointResult ret = doc.Editor.GetPoint(InsertPointOption);
             if (ret.Status != PromptStatus.OK)
             {
-                // On cancel the form is reopened modally.
+                // On cancel the hidden form is reopened modally.
                 this.ShowDialog();
                 return;
             }
