@@ -11,20 +11,25 @@ namespace DalviVik
     {
         /// <summary>
         /// Inserts a reference to the named block definition at position into the current space
-        /// (model or paper), without attributes.
+        /// (model or paper), without attributes, and returns it.
         /// </summary>
         public static Entity AddBlock(this Database db, string BlockName, Point3d position)
         {
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
-                // The block table is opened read-only because it is only looked up here and never
-                // changed.
-                BlockTable bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead, false);
+                // The block table is opened for write, as a missing block's definition is added to
+                // it.
+                BlockTable bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForWrite, false);
+                BlockReference br;
                 if (!bt.Has(BlockName))
                 {
                     ObjectId idBlk = ObjectId.Null;
+                    // A block that is not defined yet gets an empty definition of that name first.
+                    BlockTableRecord btrNew = new BlockTableRecord { Name = BlockName };
+                    idBlk = bt.Add(btrNew);
+                    tr.AddNewlyCreatedDBObject(btrNew, true);
                     BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
-                    BlockReference br = new BlockReference(position, bt[BlockName]);
+                    br = new BlockReference(position, bt[BlockName]);
                     Scale3d s = new Scale3d(1, 1, 1);
                     br.ScaleFactors = s;
                     // Opened for write because AppendEntity changes the current space record.
@@ -41,7 +46,7 @@ namespace DalviVik
                 {
                     ObjectId idBlk = bt[BlockName];
                     BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
-                    BlockReference br = new BlockReference(position, bt[BlockName]);
+                    br = new BlockReference(position, bt[BlockName]);
                     BlockTableRecord CurrentSpaceBlockRecord = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                     CurrentSpaceBlockRecord.AppendEntity(br);
                     tr.AddNewlyCreatedDBObject(br, true);
@@ -49,7 +54,7 @@ namespace DalviVik
                     // it and drops the inserted reference.
                     tr.Commit();
                 }
-                return null;
+                return br;
             }
         }
 

@@ -131,7 +131,7 @@ namespace DalviVik.Tests
         }
 
         [Fact]
-        public void AddBlock_puts_a_reference_to_the_block_at_the_point_in_the_current_space()
+        public void AddBlock_puts_a_reference_to_the_block_at_the_point_in_the_current_space_and_returns_it()
         {
             Database db = TestDrawing.Open().Database;
             ObjectId blockId;
@@ -142,11 +142,18 @@ namespace DalviVik.Tests
                 tr.Commit();
             }
 
-            db.AddBlock("TITLE", new Point3d(5, 6, 0));
+            Entity returned = db.AddBlock("TITLE", new Point3d(5, 6, 0));
 
             BlockReference reference = Assert.IsType<BlockReference>(Assert.Single(TestDrawing.Entities(db)));
+            Assert.Same(reference, returned);
             Assert.Equal(blockId, reference.BlockTableRecord);
             Assert.Equal((5.0, 6.0), (reference.Position.X, reference.Position.Y));
+
+            // A block not defined yet gets an empty definition of that name.
+            BlockReference missing = Assert.IsType<BlockReference>(db.AddBlock("NOTE", new Point3d(1, 2, 0)));
+            using (Transaction tr = db.TransactionManager.StartTransaction())
+                Assert.Equal(((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead))["NOTE"], missing.BlockTableRecord);
+            Assert.Equal(new Entity[] { reference, missing }, TestDrawing.Entities(db));
         }
     }
 }
