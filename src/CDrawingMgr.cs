@@ -275,6 +275,8 @@ namespace DalviVik
             pPtOpts.Message = "\n制作图_基点(起点): ";
 
             PromptPointResult pPtRes = doc.Editor.GetPoint(pPtOpts);
+            if (pPtRes.Status != PromptStatus.OK)
+                return;
             Point3d ptStart = pPtRes.Value;
 
 

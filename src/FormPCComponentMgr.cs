@@ -103,7 +103,7 @@ namespace DalviVik
             // 获取当前工作目录
             string strSDFWorkPath = System.IO.Directory.GetCurrentDirectory();
             // The working directory is switched to the AutoCAD work path for drawing. It is
-            // restored at the end only when the saved path is non-empty.
+            // restored on cancel, and at the end when the saved path is non-empty.
             System.IO.Directory.SetCurrentDirectory(BIMWindow.g_oAutoCADWorkPath);
 
             //插入点
@@ -115,6 +115,7 @@ namespace DalviVik
             if (ret.Status != PromptStatus.OK)
             {
                 // On cancel the hidden form is reopened modally.
+                System.IO.Directory.SetCurrentDirectory(strSDFWorkPath);
                 this.ShowDialog();
                 return;
             }

@@ -85,8 +85,8 @@ namespace DalviVik
                 return;
             }
 
-            // The form is hidden while the user picks a point. It is shown again on cancel and
-            // closed after drawing.
+            // The form is hidden while the user picks a point. It is shown again on cancel or when
+            // no row is ticked, and closed after drawing.
             this.Hide();
 
             PromptPointOptions InsertPointOption = new PromptPointOptions("\n选择插入点：");
@@ -117,6 +117,8 @@ namespace DalviVik
             if (bSuccess == false)
             {
                 System.Windows.MessageBox.Show("请选择至少一个构件！");
+                this.Show();
+                return;
             }
             else
             {                
@@ -164,6 +166,8 @@ namespace DalviVik
             if (bSuccess == false)
             {
                 System.Windows.MessageBox.Show("请选择至少一个构件！");
+                this.Show();
+                return;
             }
             else
             {                
