@@ -29,7 +29,7 @@ namespace DalviVik
                     idBlk = bt.Add(btrNew);
                     tr.AddNewlyCreatedDBObject(btrNew, true);
                     BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
-                    br = new BlockReference(position, bt[BlockName]);
+                    br = new BlockReference(position, idBlk);
                     Scale3d s = new Scale3d(1, 1, 1);
                     br.ScaleFactors = s;
                     // Opened for write because AppendEntity changes the current space record.
