@@ -11,7 +11,7 @@ namespace DalviVik
     /// </summary>
     class CComponentData
     {
-        public List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingMes = new CDrawingMgr().getAllDrawingData();
+        public List<CDrawingMgr.TALSALIADrawingNoMes> m_aryDrawingMes = new CDrawingMgr().getAllDrawingData();
 
         public DataTable dtBimDrawingNotes = new DataTable("BimDrawingNotes");
         public DataTable dtBimDrawingNotesAll = new DataTable("BimDrawingNotes");

@@ -29,7 +29,7 @@ namespace DalviVik
         /// One row of the drawing list. The property setters raise PropertyChanged so bound
         /// controls refresh. Writing the public bChecked field directly skips that notification.
         /// </summary>
-        public class TALSALIADrawdingNoMes : INotifyPropertyChanged
+        public class TALSALIADrawingNoMes : INotifyPropertyChanged
         {
             public bool bChecked = true;
 
@@ -64,7 +64,7 @@ namespace DalviVik
 
             /// <summary>
             /// Chamfer flags start false. setDrawingDataByDwgData may set or clear them, but
-            /// setChammferDataByObjData only ever sets them.
+            /// setChamferDataByObjData only ever sets them.
             /// </summary>
             bool bLeftChamfer = false;
             public bool IsLeftChamfer
@@ -187,7 +187,7 @@ namespace DalviVik
             /// </summary>
             public JObject objData { set; get; }
 
-            public TALSALIADrawdingNoMes() { }
+            public TALSALIADrawingNoMes() { }
         }
 
         public static bool s_bChamfer { set; get; } = false;
@@ -266,7 +266,7 @@ namespace DalviVik
         /// </summary>
         public void testDraw()
         {
-            List<TALSALIADrawdingNoMes> listNoMes = getAllDrawingData();
+            List<TALSALIADrawingNoMes> listNoMes = getAllDrawingData();
 
 
             Document doc = CmdUtility.GetSpecDocument();
@@ -306,7 +306,7 @@ namespace DalviVik
         /// The layer is the database's current layer while the entry is drawn, and is set back
         /// after.
         /// </summary>
-        public void addComponent2Block(ObjectId layerId, ref Point3d ptInsert, TALSALIADrawdingNoMes drawingMes)
+        public void addComponent2Block(ObjectId layerId, ref Point3d ptInsert, TALSALIADrawingNoMes drawingMes)
         {
             Database db = CmdUtility.GetSpecDocument().Database;
             ObjectId oldLayerId = db.Clayer;
@@ -321,7 +321,7 @@ namespace DalviVik
         /// four values, in the order left, right, top, bottom. An entry is left unchanged if its
         /// drawing number has no list or its family name lacks "PC版_".
         /// </summary>
-        private void setDrawingDataByDwgData(ref TALSALIADrawdingNoMes data, Dictionary<string, List<bool>> mapSlabChamfer)
+        private void setDrawingDataByDwgData(ref TALSALIADrawingNoMes data, Dictionary<string, List<bool>> mapSlabChamfer)
         {
             if (!mapSlabChamfer.ContainsKey(data.strNo))
                 return;
@@ -342,7 +342,7 @@ namespace DalviVik
         /// leaves the flag as it was, so a flag already set from the drawing is never cleared here.
         /// Non-integer text makes int.Parse throw.
         /// </summary>
-        private void setChammferDataByObjData(ref TALSALIADrawdingNoMes data, JObject objData)
+        private void setChamferDataByObjData(ref TALSALIADrawingNoMes data, JObject objData)
         {
             if (objData["ISCOMPONENT"] == null)
                 return;
@@ -383,7 +383,7 @@ namespace DalviVik
         /// missing, objData is null and the TryGetValue calls below throw; if it is some other JSON
         /// type, the cast throws.
         /// </summary>
-        public List<TALSALIADrawdingNoMes> getAllDrawingData()
+        public List<TALSALIADrawingNoMes> getAllDrawingData()
         {
             string strText = getJsonText();
 
@@ -391,12 +391,12 @@ namespace DalviVik
             if (jsonArray == null)
                 throw new System.ApplicationException("json解析错误");
 
-            List<TALSALIADrawdingNoMes> drawingNoList = new List<TALSALIADrawdingNoMes>();
+            List<TALSALIADrawingNoMes> drawingNoList = new List<TALSALIADrawingNoMes>();
             foreach (var item in jsonArray)
             {
-                TALSALIADrawdingNoMes dno = new TALSALIADrawdingNoMes();
+                TALSALIADrawingNoMes dno = new TALSALIADrawingNoMes();
                 JObject objData = (JObject)item["DRAWINGDATA"];
-                item.ToObject<TALSALIADrawdingNoMes>();
+                item.ToObject<TALSALIADrawingNoMes>();
 
                 string strNo = item["DRAWINGNO"] == null ? "" : item["DRAWINGNO"].ToString();//图号
                 string strFamilyName = item["DRAWINGNAME"] == null ? "" : item["DRAWINGNAME"].ToString();//系列，预制构件名
@@ -418,7 +418,7 @@ namespace DalviVik
                 // them.
                 setDrawingDataByDwgData(ref dno, SlabChamfer);
                 //从数据库读取倒角
-                setChammferDataByObjData(ref dno, objData);
+                setChamferDataByObjData(ref dno, objData);
                 // Type keys are tested in the same order as in drawByJson. Only the presence of a
                 // key counts, not its value, and the first key present wins. A typed part whose
                 // data fails to load is left out of the list.
@@ -536,7 +536,7 @@ namespace DalviVik
                 if(token != null)
                 {
                     TALSALIAShearWallNoOutsideNoHole pCShearWallNoOutsideNoHole = new TALSALIAShearWallNoOutsideNoHole();
-                    if(pCShearWallNoOutsideNoHole.getShareWallNoOutsideNoHoleData(objData))
+                    if(pCShearWallNoOutsideNoHole.getShearWallNoOutsideNoHoleData(objData))
                         drawingNoList.Add(dno);
                     continue;
                 }
@@ -678,7 +678,7 @@ namespace DalviVik
             if (token != null)
             {
                 TALSALIAShearWallNoOutsideNoHole pCShearWallNoOutsideNoHole = new TALSALIAShearWallNoOutsideNoHole();
-                if (pCShearWallNoOutsideNoHole.getShareWallNoOutsideNoHoleData(jsonObj))
+                if (pCShearWallNoOutsideNoHole.getShearWallNoOutsideNoHoleData(jsonObj))
                     pCShearWallNoOutsideNoHole.draw(ptInsert, generalSettings, strDrawingNoFront);
                 return;
             }

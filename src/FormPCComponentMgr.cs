@@ -21,12 +21,12 @@ namespace DalviVik
         CDrawingMgr drawingMgr = new CDrawingMgr();
 
         bool m_bHeaderChecked = true;
-        bool m_bIsClildTreeView;
+        bool m_bIsChildTreeView;
         /// <summary>
         /// This is a reference to the shared drawing list from BIMWindow, not a copy.
         /// </summary>
-        List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingDataAll = BIMWindow.g_CComponentData.m_aryDrawingMes;
-        List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingDataActive;
+        List<CDrawingMgr.TALSALIADrawingNoMes> m_aryDrawingDataAll = BIMWindow.g_CComponentData.m_aryDrawingMes;
+        List<CDrawingMgr.TALSALIADrawingNoMes> m_aryDrawingDataActive;
 
         /// <summary>
         /// These settings are static, so every instance shares them and they keep their values
@@ -79,7 +79,7 @@ namespace DalviVik
         {
             for (int i = 0; i < this.dg_myDatagrid.Items.Count; i++)
             {
-                CDrawingMgr.TALSALIADrawdingNoMes tmpObj = m_aryDrawingDataActive[i];
+                CDrawingMgr.TALSALIADrawingNoMes tmpObj = m_aryDrawingDataActive[i];
 
                 tmpObj.IsSelected = (bool)this.getcheckByIndex(i, 0).IsChecked;
                 m_aryDrawingDataActive[i] = tmpObj;
@@ -373,7 +373,7 @@ namespace DalviVik
         CDrawingMgr drawingMgr;
 
         bool m_bHeaderChecked;
-        List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingData;
+        List<CDrawingMgr.TALSALIADrawingNoMes> m_aryDrawingData;
 
         public PCComponentForm()
         {

@@ -27,7 +27,7 @@ namespace DalviVik
         /// This is the shared list itself, not a copy, so ticking rows here also changes IsSelected
         /// in the shared component data.
         /// </summary>
-        List<CDrawingMgr.TALSALIADrawdingNoMes> m_aryDrawingData = BIMWindow.g_CComponentData.m_aryDrawingMes;
+        List<CDrawingMgr.TALSALIADrawingNoMes> m_aryDrawingData = BIMWindow.g_CComponentData.m_aryDrawingMes;
         
 
 

@@ -72,7 +72,7 @@ namespace DalviVik
         public double BoardThick;//板厚
         #endregion
 
-        public bool getShareWallNoOutsideNoHoleData(JObject objData)
+        public bool getShearWallNoOutsideNoHoleData(JObject objData)
         {
             ShearWall_NoOutsideNoHole data = CDrawingMgr.DeserializeJsonToObject<ShearWall_NoOutsideNoHole>(objData.ToString());
             readCountData(objData, out m_strPCNo, out m_aryPCcountData, out m_strWeight, out m_intTotalCount, out m_strVolume);

@@ -50,12 +50,12 @@ namespace DalviVik.Tests
                 "{\"DRAWINGNO\":\"S3\",\"DRAWINGNAME\":\"PC版_S3\",\"DRAWINGDATA\":{\"BSLAB\":1,\"No\":\"S3\"}}," +
                 "{\"DRAWINGNO\":\"S2\",\"DRAWINGNAME\":\"PC版_S2\",\"DRAWINGDATA\":" + c_strSlab + "}]");
 
-            List<CDrawingMgr.TALSALIADrawdingNoMes> list;
+            List<CDrawingMgr.TALSALIADrawingNoMes> list;
             using (new WebApi("[{\"ProjectId\":\"1234\",\"DrawingNo\":\"S1\"},{\"ProjectId\":\"99\",\"DrawingNo\":\"X\"}]"))
                 list = new CDrawingMgr().getAllDrawingData();
 
             Assert.Equal(new[] { "S1", "S2" }, list.Select(d => d.strNo));
-            CDrawingMgr.TALSALIADrawdingNoMes s1 = list[0];
+            CDrawingMgr.TALSALIADrawingNoMes s1 = list[0];
             Assert.Equal(("PC版_S1", 2.5, 3), (s1.strFamilyName, s1.dWeight, s1.nCount));
             Assert.Equal((0.0, 0), (list[1].dWeight, list[1].nCount));
             // Left and bottom from the drawing, right from the record; the record's 0 clears none.
@@ -100,7 +100,7 @@ namespace DalviVik.Tests
                 tr.Commit();
             }
             ObjectId layer0 = db.Clayer;
-            CDrawingMgr.TALSALIADrawdingNoMes entry = new CDrawingMgr.TALSALIADrawdingNoMes { objData = JObject.Parse(c_strSlab) };
+            CDrawingMgr.TALSALIADrawingNoMes entry = new CDrawingMgr.TALSALIADrawingNoMes { objData = JObject.Parse(c_strSlab) };
             Point3d ptInsert = new Point3d(0, 0, 0);
 
             new CDrawingMgr().addComponent2Block(layerId, ref ptInsert, entry);
