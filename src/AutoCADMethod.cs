@@ -23,29 +23,23 @@ namespace DalviVik
                 BlockReference br;
                 if (!bt.Has(BlockName))
                 {
-                    ObjectId idBlk = ObjectId.Null;
                     // A block that is not defined yet gets an empty definition of that name first.
                     BlockTableRecord btrNew = new BlockTableRecord { Name = BlockName };
-                    idBlk = bt.Add(btrNew);
+                    ObjectId idBlk = bt.Add(btrNew);
                     tr.AddNewlyCreatedDBObject(btrNew, true);
-                    BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
                     br = new BlockReference(position, idBlk);
-                    Scale3d s = new Scale3d(1, 1, 1);
-                    br.ScaleFactors = s;
+                    br.ScaleFactors = new Scale3d(1, 1, 1);
                     // Opened for write because AppendEntity changes the current space record.
                     BlockTableRecord CurrentSpaceBlockRecord = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                     CurrentSpaceBlockRecord.AppendEntity(br);
                     // Registers the new reference with the transaction so it is written on commit
                     // and disposed with the transaction otherwise.
                     tr.AddNewlyCreatedDBObject(br, true);
-                    Scale3d ss = new Scale3d(1, 1, 1);
-                    br.ScaleFactors = ss;
+                    br.ScaleFactors = new Scale3d(1, 1, 1);
                     tr.Commit();
                 }
                 else
                 {
-                    ObjectId idBlk = bt[BlockName];
-                    BlockTableRecord btr = (BlockTableRecord)tr.GetObject(bt[BlockName], OpenMode.ForRead);
                     br = new BlockReference(position, bt[BlockName]);
                     BlockTableRecord CurrentSpaceBlockRecord = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
                     CurrentSpaceBlockRecord.AppendEntity(br);

@@ -204,14 +204,12 @@ namespace DalviVik
             // that is why Substring starts at 21. For a first match of "StructureDesignHelper1234"
             // the id is "1234".
             string strPatternToFind = @"StructureDesignHelper\d+";
-            int nPatternLen = 22;
-            List<string> filenameList = new List<string>();
+            List<string> filenameList;
             bool bfind = CmdUtility.ContainsPattern(strFileName, strPatternToFind, out filenameList);
             if (bfind && filenameList.Count>0)
             {
                 string filename = filenameList[0];
-                string strProjectId=filename.Substring(21,filename.Length-21);
-                return strProjectId;
+                return filename.Substring(21,filename.Length-21);
             }
             // With no match this throws rather than returning an empty id, so callers never
             // receive an empty id.
@@ -237,7 +235,6 @@ namespace DalviVik
             client.Timeout = -1;
 
             string strHtml = client.GetMessage();
-            var srcDirectory = Directory.GetCurrentDirectory();
 
             DataTable jsonDataTable = JsonConvert.DeserializeObject<DataTable>(strHtml);
             if (jsonDataTable == null)
@@ -245,16 +242,9 @@ namespace DalviVik
 
 
             string strText;
-            try
+            using (StreamReader sr = new StreamReader(CmdUtility.GetJsonCacheLocalFilePath()))
             {
-                using (StreamReader sr = new StreamReader(CmdUtility.GetJsonCacheLocalFilePath()))
-                {
-                    strText = sr.ReadToEnd();
-                }
-            }
-            catch (Exception)
-            {
-                throw;
+                strText = sr.ReadToEnd();
             }
             return strText;
 
@@ -282,16 +272,14 @@ namespace DalviVik
 
             // One GeneralSettings instance is shared by every drawing in this run.
             GeneralSettings generalSettings = new GeneralSettings();
-            int nCount = 0;
             foreach (var drawingMes in listNoMes)
             {
-                JObject jsonObj = drawingMes.objData;
                 if (drawingMes.IsSelected == false)
                     continue;
 
 
 
-                drawByJson(jsonObj, ptStart, generalSettings, "");
+                drawByJson(drawingMes.objData, ptStart, generalSettings, "");
                 // Each drawing starts 10000 units right of the previous one, so the third selected
                 // part starts at ptStart.X + 20000. The spacing is fixed and does not depend on
                 // the size of each drawing.
@@ -708,9 +696,7 @@ namespace DalviVik
             StringReader sr = new StringReader(json);
 
             //用serializer进行反序列化
-            object o = serializer.Deserialize(new JsonTextReader(sr), typeof(T));
-            T user = o as T;
-            return user;
+            return serializer.Deserialize(new JsonTextReader(sr), typeof(T)) as T;
         }
 
         /// <summary>
@@ -725,9 +711,7 @@ namespace DalviVik
             StringReader sr = new StringReader(json);
 
             //用serializer进行反序列化
-            object o = serializer.Deserialize(new JsonTextReader(sr), typeof(List<T>));
-            List<T> user = o as List<T>;
-            return user;
+            return serializer.Deserialize(new JsonTextReader(sr), typeof(List<T>)) as List<T>;
         }
 
         public static string AssemblyDirectory

@@ -72,17 +72,13 @@ namespace DalviVik
         #region all tab中data grid的操作相关实现
         /// <summary>
         /// Rows are matched to m_aryDrawingDataActive by index, so the grid must list the active
-        /// items in the same order. Writing the item back keeps the list updated even if the
-        /// element type is a value type.
+        /// items in the same order.
         /// </summary>
         private void setObjDataByDataGrid()
         {
             for (int i = 0; i < this.dg_myDatagrid.Items.Count; i++)
             {
-                CDrawingMgr.TALSALIADrawingNoMes tmpObj = m_aryDrawingDataActive[i];
-
-                tmpObj.IsSelected = (bool)this.getcheckByIndex(i, 0).IsChecked;
-                m_aryDrawingDataActive[i] = tmpObj;
+                m_aryDrawingDataActive[i].IsSelected = (bool)this.getcheckByIndex(i, 0).IsChecked;
             }
         }
 
@@ -129,20 +125,18 @@ namespace DalviVik
             Editor ed = doc.Editor;
             // The document stays locked across all drawing and both zoom commands. The lock is
             // released only after the final zoom.
-            DocumentLock acLckDoc_1 = doc.LockDocument();
+            DocumentLock acLckDoc = doc.LockDocument();
            
             // The zoom window is 1000 by 800 from the insertion point, the same as one step of the
             // layout below.
             ed.Command("_Zoom", "W", ptInsert, new Point3d(ptInsert.X + 1000, ptInsert.Y + 800, ptInsert.Z));
            
             ed.UpdateScreen();
-            Int32 curTopIndex = 0;
             // The range 0 to 29 matches the 30 positions set by the loop.
             var loaderForm = torviroProgressBar1.ShowProgress(0, 30 - 1, "正在构建施工图,这需要一两分钟,请耐心等待...", false);
             for (int nTimes = 0; nTimes < 30; nTimes++)
             {
-                curTopIndex = nTimes;
-                torviroProgressBar1.SetProgressPosition(curTopIndex);
+                torviroProgressBar1.SetProgressPosition(nTimes);
                 
             }
             // The notes table is cleared so it starts empty for this run. It is then passed to the
@@ -173,7 +167,7 @@ namespace DalviVik
             // Zoom extents brings every drawn part into view.
             ed.Command("_Zoom", "E");
             // 解锁当前文档，允许用户对当前文档进行编辑 
-            acLckDoc_1.Dispose();
+            acLckDoc.Dispose();
             if (!String.IsNullOrEmpty(strSDFWorkPath))
             {
                 System.IO.Directory.SetCurrentDirectory(strSDFWorkPath);
@@ -251,8 +245,7 @@ namespace DalviVik
             // The column must be a DataGridTemplateColumn. Otherwise objColumn is null and reading
             // CellTemplate throws.
             DataGridTemplateColumn objColumn = dg_myDatagrid.Columns[nColumnIndex] as DataGridTemplateColumn;
-            var chk = (CheckBox)objColumn.CellTemplate.FindName(strName, cellContent);
-            return chk;
+            return (CheckBox)objColumn.CellTemplate.FindName(strName, cellContent);
 
         }
 
