@@ -12,7 +12,7 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 namespace DalviVik
 {
     /// <summary>
-    /// FormPCComponentMsg2.xaml 的交互逻辑
+    /// FormPCComponentMsg.xaml 的交互逻辑
     /// </summary>
     public partial class FormPCComponentMsg : Window
     {
